@@ -595,6 +595,20 @@ namespace Const
 		};
 		
 		
+		public enum CHARA_ID{                                                       //キャラクターID（UMA_DATAの行）
+			JAR = 1,                                                              //ジャーくん
+		};
+
+		public enum MOV_STATUS{                                                     //キャラクター移動方向
+			COL_WALK_B_RIGHT,                                                     //右へ歩く
+			COL_WALK_B_LEFT,                                                      //左へ歩く
+		};
+
+		public enum ACTION_STATE{                                                   //ジャーくんの状態
+			HOME,                                                                 //ホームにいる
+			TANSAKU_RETUREN,                                                      //探索中
+		};
+
 		/// <summary>
 		/// The member numbers are written next to each entry, so the order of the members matters.
 		/// </summary>
