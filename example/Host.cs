@@ -27,16 +27,29 @@ public static class Host
         {
             return;
         }
+        switch (words[0])
+        {
+            case "wait":
+                Engine.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
+                Engine.Frame();
+                break;
+            case "pause":
+                Engine.Pause();
+                Engine.Frame();
+                break;
+            default:
+                // Taps reach the scripts within the frame, after their Update.
+                Engine.Frame(() => Input(line, words));
+                break;
+        }
+    }
+
+    static void Input(string line, string[] words)
+    {
         try
         {
             switch (words[0])
             {
-                case "wait":
-                    Engine.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
-                    break;
-                case "pause":
-                    Engine.Pause();
-                    break;
                 case "show":
                     Console.Write(Show());
                     break;
@@ -52,7 +65,6 @@ public static class Host
         {
             Console.WriteLine("! " + line + ": " + (e is TargetInvocationException ? e.InnerException : e).Message);
         }
-        Engine.Frame();
     }
 
     // "set Path value": a Toggle or Scrollbar at that scene path; its change event fires.
