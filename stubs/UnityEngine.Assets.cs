@@ -86,11 +86,9 @@ namespace UnityEngine
 
         public Rect rect { get; private set; }
 
-        public Vector2 pivot { get; private set; }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect, pivot = pivot };
+            return new Sprite { texture = texture, rect = rect };
         }
     }
 
