@@ -454,12 +454,7 @@ public static class UmaManager
 		//項目を保存
 		public void UpdateSaveData(SAVE_DATA_NAME name)
 		{
-			Dictionary<string, object> values = new Dictionary<string, object>();
-			foreach (string field in SAVE_FIELD[(int)name])
-			{
-				values[field] = GetType().GetField(field).GetValue(this);
-			}
-			PlayerPrefs.SetString(name.ToString(), JsonSerializer.Serialize(values, JSON_OPTIONS));
+			SetSaveData(name);
 			PlayerPrefs.Save();
 		}
 
@@ -467,8 +462,19 @@ public static class UmaManager
 		{
 			foreach (SAVE_DATA_NAME name in Enum.GetValues(typeof(SAVE_DATA_NAME)))
 			{
-				UpdateSaveData(name);
+				SetSaveData(name);
 			}
+			PlayerPrefs.Save();
+		}
+
+		private void SetSaveData(SAVE_DATA_NAME name)
+		{
+			Dictionary<string, object> values = new Dictionary<string, object>();
+			foreach (string field in SAVE_FIELD[(int)name])
+			{
+				values[field] = GetType().GetField(field).GetValue(this);
+			}
+			PlayerPrefs.SetString(name.ToString(), JsonSerializer.Serialize(values, JSON_OPTIONS));
 		}
 
 		//place（10,100,1000）の桁をvalueにする
