@@ -181,7 +181,7 @@ public static class UmaManager
 			int itemId = reserve[set * UmaConst.ACTION_ITEM_MAX + i];
 			if (itemId != 0 && UmaConst.ITEM_DATA[itemId].value[(int)UmaConst.ITEM_DATA_VALUE.TYPE] == 5)
 			{
-				time /= 2;
+				return time / 2;
 			}
 		}
 		return time;
