@@ -19,8 +19,8 @@ public class WebviewManager : MonoBehaviour
 
     static System.Action<string> messageCallback;
 
-    //起動時の呼び出し物
-    void Start()
+    //起動時の呼び出し物（WebMain.Startが余白を変える前に作る）
+    void Awake()
     {
 
         string webUrl = getWebUrl(); //表示urlを格納

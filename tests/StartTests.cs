@@ -80,6 +80,13 @@ public class StartTests : GameTest
         Assert.Equal(new[] { 0, 0, 0, 231 }, web.margins);
         Run("WebMain.EndClick");
         Assert.Equal("Home", Engine.SceneName);
+
+        // WebMain's Start may come first on the object: the web view is there before it.
+        GameObject other = new GameObject("Web");
+        other.AddComponent<WebMain>();
+        other.AddComponent<WebviewManager>();
+        Run("show");
+        Assert.Equal(new[] { 0, 0, 0, 231 }, Find("WebViewObject").GetComponent<WebViewObject>().margins);
     }
 
     [Fact]
