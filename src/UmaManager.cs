@@ -275,7 +275,7 @@ public static class UmaManager
 			//宝物は5番目の値
 			if (GameManager.isRate(UmaConst.RESULT_GET_TAKARAMONO + bonus[2]))
 			{
-				int takaramono = UmaConst.UMA_DATA[uma].value[4];
+				int takaramono = UmaConst.UMA_DATA[uma].value[(int)UmaConst.UMA_DATA_VALUE.TAKARAMONO];
 				resultData.takaramono[k] = takaramono;
 				resultData.stampFlag[k] = saveData.takaramonoFlag[takaramono] == 0;
 				saveData.takaramonoFlag[takaramono] = 1;

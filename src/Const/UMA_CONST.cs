@@ -558,7 +558,7 @@ namespace Const
 			DIRECT,                                                       //北から時計回りに
 			DISTNCE,                                                      //距離 
 			OMIYAGE1,                                                     //お土産入手場所１                                                
-			OMIYAGE2,                                                     //お土産入手場所２
+			OMIYAGE2 = OMIYAGE1,                                          //お土産入手場所２（行は値を５つ持ち、お土産１と同じ値）
 			TAKARAMONO                                                      //宝物
 		};
 		
