@@ -7,8 +7,8 @@ using UnityEngine.UI;
 public class FileManager
 {
     /// <summary>
-    /// Copies the bundled image into temporary storage on first use, then always loads from that
-    /// copy and sizes the image to the texture's pixel size.
+    /// Copies the bundled image into temporary storage on first successful use, then always loads
+    /// from that copy and sizes the image to the texture's pixel size.
     /// </summary>
     public static IEnumerator LoadStreamingImage(string imgName, Image image)
     {
@@ -24,7 +24,11 @@ public class FileManager
             WWW www = new WWW(streamImgPath);
             yield return www;
 
-            File.WriteAllBytes(imagePath, www.bytes);
+            // A failed download is not cached, so a later call tries again.
+            if (string.IsNullOrEmpty(www.error))
+            {
+                File.WriteAllBytes(imagePath, www.bytes);
+            }
         }
 
         // The cached copy is a local path, so it needs the file scheme before WWW can read it.

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's assets and storage (UnityEngine): Resources (the game's art and
 // sounds are missing, so each load gives a blank placeholder named after its path), Sprite,
-// Texture2D (reads and writes real PNG files), WWW (reads local files), AudioClip and AudioSource
+// Texture2D (reads and writes real PNG files), WWW (reads local files; a failed load sets error), AudioClip and AudioSource
 // (a speaker is a device: playing prints what would sound), Application's folders and PlayerPrefs
 // (kept in a file under Application.persistentDataPath).
 using System;
@@ -171,10 +171,21 @@ namespace UnityEngine
     {
         public WWW(string url)
         {
-            bytes = File.ReadAllBytes(url.StartsWith("file://") ? url.Substring("file://".Length) : url);
+            try
+            {
+                bytes = File.ReadAllBytes(url.StartsWith("file://") ? url.Substring("file://".Length) : url);
+            }
+            catch (IOException e)
+            {
+                // As in Unity, a failed load gives no bytes and says why in error.
+                bytes = new byte[0];
+                error = e.Message;
+            }
         }
 
         public byte[] bytes { get; private set; }
+
+        public string error { get; private set; }
 
         public bool isDone { get { return true; } }
 
