@@ -451,20 +451,19 @@ public static class UmaManager
 			seMuteFlag = false;
 		}
 
-		//項目を保存
-		public void UpdateSaveData(SAVE_DATA_NAME name)
+		//項目を保存（ファイルへの書き込みは1回）
+		public void UpdateSaveData(params SAVE_DATA_NAME[] names)
 		{
-			SetSaveData(name);
+			foreach (SAVE_DATA_NAME name in names)
+			{
+				SetSaveData(name);
+			}
 			PlayerPrefs.Save();
 		}
 
 		public void SaveAllData()
 		{
-			foreach (SAVE_DATA_NAME name in Enum.GetValues(typeof(SAVE_DATA_NAME)))
-			{
-				SetSaveData(name);
-			}
-			PlayerPrefs.Save();
+			UpdateSaveData(Enum.GetValues<SAVE_DATA_NAME>());
 		}
 
 		private void SetSaveData(SAVE_DATA_NAME name)
@@ -505,8 +504,7 @@ public static class UmaManager
 		{
 			umaCoin -= price;
 			itemNum[itemId] += num;
-			UpdateSaveData(SAVE_DATA_NAME.UMA_COIN);
-			UpdateSaveData(SAVE_DATA_NAME.ITEM_NUM);
+			UpdateSaveData(SAVE_DATA_NAME.UMA_COIN, SAVE_DATA_NAME.ITEM_NUM);
 		}
 
 		//タンサクのセットにアイテムを置く（前のアイテムは持ち物に戻る 0で外す）
@@ -522,8 +520,7 @@ public static class UmaManager
 				itemNum[itemId]--;
 			}
 			umaAction.reserveItem[index] = itemId;
-			UpdateSaveData(SAVE_DATA_NAME.ITEM_NUM);
-			UpdateSaveData(SAVE_DATA_NAME.UMA_ACTION);
+			UpdateSaveData(SAVE_DATA_NAME.ITEM_NUM, SAVE_DATA_NAME.UMA_ACTION);
 		}
 
 		public void UpdateUmaCheckTime()
@@ -602,9 +599,7 @@ public static class UmaManager
 			omiyageNum[omiyageId]--;
 			presentType[friendId] = omiyageId;
 			SetPresent(friendId);
-			UpdateSaveData(SAVE_DATA_NAME.OMIYAGE_NUM);
-			UpdateSaveData(SAVE_DATA_NAME.PRESENT_TYPE);
-			UpdateSaveData(SAVE_DATA_NAME.DENPA_DATA);
+			UpdateSaveData(SAVE_DATA_NAME.OMIYAGE_NUM, SAVE_DATA_NAME.PRESENT_TYPE, SAVE_DATA_NAME.DENPA_DATA);
 		}
 
 		//デンパの中身を受け取る
