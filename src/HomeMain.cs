@@ -267,7 +267,7 @@ public class HomeMain : BaseMain
         int getLampId = UmaManager.Mining();
 		if(getLampId > -1) {
 			if(getLampId == 1) {
-				OpenMessageDialog(Const.UMA_CONST.ITEM_DATA[13].name + "を入手したよ");
+				OpenMessageDialog(Const.UMA_CONST.ITEM_DATA[UmaConst.MINING_ITEM_ID].name + "を入手したよ");
 			}
 			
 			//ブロックを消すＳＥ再生
@@ -359,7 +359,7 @@ public class HomeMain : BaseMain
 		//タンサク表示確認
 		else if (UmaManager.saveData.gameState / 1000 % 10 == 0)
 		{
-			if (UmaManager.saveData.denpaData.denpaState[0] == 2)
+			if (UmaManager.saveData.denpaData.denpaState[0] == (int)UmaConst.DENPA_STATE.AD_DENPA)
 			{
 				animatorName = "Denpa";
 			}
@@ -372,8 +372,8 @@ public class HomeMain : BaseMain
 			//デンパファイル確認
 			for (int i = 0; i < UmaManager.saveData.denpaData.denpaState.Length; i++)
 			{
-				if (UmaManager.saveData.denpaData.denpaState[i] == 2 ||
-					UmaManager.saveData.denpaData.denpaState[i] == 3)
+				if (UmaManager.saveData.denpaData.denpaState[i] == (int)UmaConst.DENPA_STATE.AD_DENPA ||
+					UmaManager.saveData.denpaData.denpaState[i] == (int)UmaConst.DENPA_STATE.NORMAL_DENPA)
 				{
 					checkFlag = true;
 					break;
@@ -441,7 +441,7 @@ public class HomeMain : BaseMain
 			Debug.Log("ClickFriend[2] " + UmaManager.saveData.denpaData.denpaState[2]);
 			Debug.Log("ClickFriend[3] " + UmaManager.saveData.denpaData.denpaState[3]);
 			//デンパチェック
-			if (UmaManager.saveData.denpaData.denpaState[friendId] == 1)
+			if (UmaManager.saveData.denpaData.denpaState[friendId] == (int)UmaConst.DENPA_STATE.WAIT)
 			{
 				denpaCheckFlag = true;
 				getMessage = UmaManager.GetMessage(UmaConst.MESSAGE_ID.FRIEND_TOUCH, friendId);
