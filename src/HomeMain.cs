@@ -432,7 +432,7 @@ public class HomeMain : BaseMain
 		//常灯の台は専用ページ表示
 		if (friendId == 0)
 		{
-			getMessage = UmaManager.GetMessage((UmaConst.MESSAGE_ID)((int)UmaConst.MESSAGE_ID.JYA_TOUCH + GameManager.GetRandom(10)), 0);
+			getMessage = UmaManager.GetMessage(UmaConst.MESSAGE_ID.JYA_TOUCH + GameManager.GetRandom(10), 0);
 		}
 		else {
 			Debug.Log("ClickFriend " + friendId);
