@@ -174,7 +174,7 @@ public class DialogManager : MonoBehaviour
         addSizeDelta.y = UMA_CONST.MESSAGEDIALOG_SIZE[1];
 
         //空メッセージは非表示
-        if (message == "HIDDEN")
+        if (message == UMA_CONST.DIALOG_HIDDEN_WORD)
         {
             messageText.SetActive(false);
             addSizeDelta.y = 0;
@@ -189,7 +189,7 @@ public class DialogManager : MonoBehaviour
         dialogCanvas.transform.Find("Friend").gameObject.SetActive(false);
         messageText.transform.Find("PresentButton").gameObject.SetActive(false);
 
-        if (message == "HIDDEN")
+        if (message == UMA_CONST.DIALOG_HIDDEN_WORD)
         {
             messageText.SetActive(false);
         }
@@ -446,7 +446,7 @@ public class DialogManager : MonoBehaviour
                     // denpaState 2 is a reward that needs an ad to unlock, and 3 is one that can
                     // be collected directly. Entry 0 is the system reward and entries 1 to 3 are
                     // friends, which is why they use different message ids.
-                    if (UmaManager.saveData.denpaData.denpaState[j] == 2)
+                    if (UmaManager.saveData.denpaData.denpaState[j] == (int)UMA_CONST.DENPA_STATE.AD_DENPA)
                     {
                         if (j == 0)
                         {
@@ -460,7 +460,7 @@ public class DialogManager : MonoBehaviour
                         presentFlag = true;
                     }
 
-                    else if (UmaManager.saveData.denpaData.denpaState[j] == 3)
+                    else if (UmaManager.saveData.denpaData.denpaState[j] == (int)UMA_CONST.DENPA_STATE.NORMAL_DENPA)
                     {
                         if (j == 0)
                         {
@@ -1458,13 +1458,13 @@ public class DialogManager : MonoBehaviour
                         bool getFlag = false;
                         bool adFlag = false;
 
-                        if (UmaManager.saveData.denpaData.denpaState[i] == 2)
+                        if (UmaManager.saveData.denpaData.denpaState[i] == (int)UMA_CONST.DENPA_STATE.AD_DENPA)
                         {
                             getFlag = true;
                             adFlag = true;
                         }
 
-                        else if (UmaManager.saveData.denpaData.denpaState[i] == 3)
+                        else if (UmaManager.saveData.denpaData.denpaState[i] == (int)UMA_CONST.DENPA_STATE.NORMAL_DENPA)
                         {
                             getFlag = true;
                         }
@@ -1485,12 +1485,12 @@ public class DialogManager : MonoBehaviour
                                 // Item id 100 stands for coins. Collection is refused if the
                                 // payout would take the coin total past 999999. For example, with
                                 // 999990 coins a payout of 20 is rejected.
-                                if (getItemId == 100)
+                                if (getItemId == UMA_CONST.UMACOIN_ITEM_ID)
                                 {
                                     //999,999こえたら取得をやめる
 
                                     if ((UmaManager.saveData.umaCoin + UmaManager.saveData.denpaData.getItemNum[i])
-                                        > 999999)
+                                        > UMA_CONST.HAVING_UMACOIN_MAX)
                                     {
                                         changeFlag = false;
                                     }
@@ -1523,7 +1523,7 @@ public class DialogManager : MonoBehaviour
                                         // "HIDDEN" is a marker value, not text to display.
                                         // OpenMessageDialog hides the text and collapses the frame
                                         // height to 0 when it receives it.
-                                        OpenMessageDialog("HIDDEN");
+                                        OpenMessageDialog(UMA_CONST.DIALOG_HIDDEN_WORD);
 
                                         ShowUnityAds(UnityAdsZoneId.RewardVideo, i);
 
@@ -1531,7 +1531,7 @@ public class DialogManager : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (getItemId == 100)
+                                    if (getItemId == UMA_CONST.UMACOIN_ITEM_ID)
                                     {
                                         OpenMessageDialog(UmaManager.GetMessage(UMA_CONST.MESSAGE_ID.GET_NOT_COIN, 0));
                                     }
@@ -1772,7 +1772,7 @@ public class DialogManager : MonoBehaviour
 
     private void ShowUnityAds(UnityAdsZoneId zone, int umaType)
     {
-        if (UmaManager.saveData.denpaData.denpaState[umaType] == 2)
+        if (UmaManager.saveData.denpaData.denpaState[umaType] == (int)UMA_CONST.DENPA_STATE.AD_DENPA)
         {
             UnityAdsManager unityAdsManager = SingletonMonoBehaviour<UnityAdsManager>.Instance;
             // Ad availability is checked against DefaultZone, but the ad that is actually shown
