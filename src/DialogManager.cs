@@ -239,7 +239,7 @@ public class DialogManager : MonoBehaviour
         // Nine icons fill a page and clickIndex is 1-based, matching drawId in SetOmoidePage. For
         // example, page 2, slot 3 gives id 2*9+3 = 21. The value is only meaningful while
         // dialogType is still one of the album types.
-        int omoideId = pageNum * 9 + clickIndex;
+        int omoideId = pageNum * UMA_CONST.DIALOG_PAGE_ONEITEM + clickIndex;
         bool havingFlag = false;
 
         switch (dialogType)
@@ -279,7 +279,7 @@ public class DialogManager : MonoBehaviour
             // This relies on those five DIALOG_TYPE values being consecutive, and so do
             // OpenOmoideDialog and the way CloseDialog returns from the detail view.
             omoideType = 1 + (dialogType - UMA_CONST.DIALOG_TYPE.OMOIDE_SNAP);
-            omoideItemId = pageNum * 9 + clickIndex;
+            omoideItemId = pageNum * UMA_CONST.DIALOG_PAGE_ONEITEM + clickIndex;
             // The current page is saved so that OpenDialog reopens the same album page when the
             // detail view is closed. OpenOmoideDialog resets it to 0 when an album is opened
             // fresh.
@@ -406,7 +406,7 @@ public class DialogManager : MonoBehaviour
                     // (10-1)/4 = 2, which is three pages. An empty list is forced to page 0
                     // because (0-1)/4 would also come out as 0 through integer truncation but
                     // would be misleading.
-                    pageAllNum = (pageDataNum - 1) / 4;
+                    pageAllNum = (pageDataNum - 1) / UMA_CONST.DIALOG_PAGE_MOTIMONO;
                 }
                 SetMotimonoPage();
                 break;
@@ -439,7 +439,7 @@ public class DialogManager : MonoBehaviour
                 }
 
                 //状態を見て文字列とアイテムをアクセス
-                for (int j = 0; j < 4; j++)
+                for (int j = 0; j < UMA_CONST.DENPA_MAX; j++)
                 {
                     string displayMeseege = string.Empty;
                     bool presentFlag = false;
@@ -541,7 +541,7 @@ public class DialogManager : MonoBehaviour
                 pageNum = omoidePrevPageNum;
                 // pageAllNum is the last zero-based page index, not a page count. The page label
                 // adds one to it, and the Prev and Next buttons wrap between 0 and this value.
-                pageAllNum = (pageDataNum - 1) / 9;
+                pageAllNum = (pageDataNum - 1) / UMA_CONST.DIALOG_PAGE_ONEITEM;
                 SetOmoidePage();
                 break;
 
@@ -552,7 +552,7 @@ public class DialogManager : MonoBehaviour
                 // entry 0 of each data table is never shown as an icon.
                 pageDataNum = UMA_CONST.UMA_DATA.Count - 1;//表示死する＠うま
                 pageNum = omoidePrevPageNum;
-                pageAllNum = (pageDataNum - 1) / 9;
+                pageAllNum = (pageDataNum - 1) / UMA_CONST.DIALOG_PAGE_ONEITEM;
                 SetOmoidePage();
                 break;
 
@@ -561,7 +561,7 @@ public class DialogManager : MonoBehaviour
                 SetDialogTitle(baseDailog[(int)BASE_DIALOG.OMOIDE_LIST], 3);
                 pageDataNum = UMA_CONST.OMIYAGE_DATA.Count - 1;//おみやげの数
                 pageNum = omoidePrevPageNum;
-                pageAllNum = (pageDataNum - 1) / 9;
+                pageAllNum = (pageDataNum - 1) / UMA_CONST.DIALOG_PAGE_ONEITEM;
                 SetOmoidePage();
                 break;
 
@@ -570,7 +570,7 @@ public class DialogManager : MonoBehaviour
                 SetDialogTitle(baseDailog[(int)BASE_DIALOG.OMOIDE_LIST], 4);
                 pageDataNum = UMA_CONST.TAKARAMONO_DATA.Count - 1;//めずらしいもの
                 pageNum = omoidePrevPageNum;
-                pageAllNum = (pageDataNum - 1) / 9;
+                pageAllNum = (pageDataNum - 1) / UMA_CONST.DIALOG_PAGE_ONEITEM;
                 SetOmoidePage();
                 break;
 
@@ -579,7 +579,7 @@ public class DialogManager : MonoBehaviour
                 SetDialogTitle(baseDailog[(int)BASE_DIALOG.OMOIDE_LIST], 5);
                 pageDataNum = UMA_CONST.ITEM_DATA.Count - 1;//持ち物の数
                 pageNum = omoidePrevPageNum;
-                pageAllNum = (pageDataNum - 1) / 9;
+                pageAllNum = (pageDataNum - 1) / UMA_CONST.DIALOG_PAGE_ONEITEM;
                 SetOmoidePage();
                 break;
 
@@ -886,7 +886,7 @@ public class DialogManager : MonoBehaviour
     {
         for (int i = 0; i < omoideIconList.Length; i++)
         {
-            int drawId = pageNum * 9 + (i + 1);
+            int drawId = pageNum * UMA_CONST.DIALOG_PAGE_ONEITEM + (i + 1);
 
             //有効レコード以上のときはアイコンを非表示にするため。
             if (drawId <= pageDataNum)
@@ -1037,7 +1037,7 @@ public class DialogManager : MonoBehaviour
             //データから表示値を取る
             for (int i = 0; i < motimonoIconList.Length; i++)
             {
-                int nowItemIndex = pageNum * 4 + i;
+                int nowItemIndex = pageNum * UMA_CONST.DIALOG_PAGE_MOTIMONO + i;
 
                 if (nowItemIndex < pageDataNum)
                 {
@@ -1401,7 +1401,7 @@ public class DialogManager : MonoBehaviour
                     // flag is the 1-based button on the current four-item page. Page 1, button 2
                     // selects motimonoListIndex[1*4+1] = [5], so this depends on pageNum still
                     // being the page that is on screen.
-                    int sortIndex = pageNum * 4 + (flag - 1);
+                    int sortIndex = pageNum * UMA_CONST.DIALOG_PAGE_MOTIMONO + (flag - 1);
 
                     UmaManager.saveData.setReserveItem(motimonoListIndex[sortIndex]
                         , setItemId, setReserveId);
@@ -1453,7 +1453,7 @@ public class DialogManager : MonoBehaviour
                     int j = 0;
 
                     //状態を見て文字列とアイテムをアクセス
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < UMA_CONST.DENPA_MAX; i++)
                     {
                         bool getFlag = false;
                         bool adFlag = false;
