@@ -367,20 +367,20 @@ public class DialogManager : MonoBehaviour
             case UMA_CONST.DIALOG_TYPE.TANSAKU_PORCH://たんさくラウンジ
                 baseDailog[(int)BASE_DIALOG.TANSAKU_PORCH].SetActive(true);
                 string itemIconPath = "Item/item_";
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < UMA_CONST.ACTION_RESERVE_MAX; i++)
                 {
-                    for (int j = 0; j < 3; j++)
+                    for (int j = 0; j < UMA_CONST.ACTION_ITEM_MAX; j++)
                     {
-                        Image image = baseDailog[4].transform.Find("TansakuSet" + (i + 1) + "/Item" + (j + 1) + "Button/Icon").GetComponent<Image>();
+                        Image image = baseDailog[(int)BASE_DIALOG.TANSAKU_PORCH].transform.Find("TansakuSet" + (i + 1) + "/Item" + (j + 1) + "Button/Icon").GetComponent<Image>();
                         if (image.sprite != null)
                         {
                             image.sprite = null;
                         }
                         //    /Resources/Item/item_***.png
-                        if (UmaManager.saveData.umaAction.reserveItem[i * 3 + j] != 0)//i=ｘ行目　j=ｙ列目
+                        if (UmaManager.saveData.umaAction.reserveItem[i * UMA_CONST.ACTION_ITEM_MAX + j] != 0)//i=ｘ行目　j=ｙ列目
                         {
                             image.enabled = true;
-                            image.sprite = Resources.Load<Sprite>(itemIconPath + GameManager.ZeroNumber(UmaManager.saveData.umaAction.reserveItem[i * 3 + j], 3));
+                            image.sprite = Resources.Load<Sprite>(itemIconPath + GameManager.ZeroNumber(UmaManager.saveData.umaAction.reserveItem[i * UMA_CONST.ACTION_ITEM_MAX + j], 3));
                         }
                         else
                         {
@@ -999,7 +999,7 @@ public class DialogManager : MonoBehaviour
         // The Remove button only appears when something is already set in the chosen slot. When it
         // appears, it and the Close button are spread to either side; when it does not, Close is
         // centred.
-        if (UmaManager.saveData.umaAction.reserveItem[setReserveId * 3 + setItemId] > 0)
+        if (UmaManager.saveData.umaAction.reserveItem[setReserveId * UMA_CONST.ACTION_ITEM_MAX + setItemId] > 0)
         {
             removeButton.SetActive(true);
 
