@@ -524,7 +524,7 @@ public class DialogManager : MonoBehaviour
                 icon.color = new Color(1, 1, 1, 1);
                 icon.sprite = Resources.Load<Sprite>(itemPath + GameManager.ZeroNumber(buyItemId, 3));
                 Text itemCoin = baseDailog[(int)BASE_DIALOG.SHOP_ITEM].transform.Find("BuyIcon/CoinNumber").GetComponent<Text>();
-                itemCoin.text = UMA_CONST.ITEM_DATA[buyItemId].value[0].ToString();
+                itemCoin.text = UMA_CONST.ITEM_DATA[buyItemId].value[(int)UMA_CONST.ITEM_DATA_VALUE.PRICE].ToString();
                 break;
 
             case UMA_CONST.DIALOG_TYPE.OMOIDE_TOP://おもいでベース
@@ -1091,14 +1091,14 @@ public class DialogManager : MonoBehaviour
             // listed.
             if (setItemId == 0)//備え付け以外の持ち物なら
             {
-                if (UMA_CONST.ITEM_DATA[i].value[1] == 1)
+                if (UMA_CONST.ITEM_DATA[i].value[(int)UMA_CONST.ITEM_DATA_VALUE.TYPE] == 1)
                 {
                     itemFlag = true;
                 }
             }
             else//備え付けのもちものなら
             {
-                if (UMA_CONST.ITEM_DATA[i].value[1] >= 2)
+                if (UMA_CONST.ITEM_DATA[i].value[(int)UMA_CONST.ITEM_DATA_VALUE.TYPE] >= 2)
                 {
                     itemFlag = true;
                 }
@@ -1360,7 +1360,7 @@ public class DialogManager : MonoBehaviour
                     soundManager.PlaySE(SoundConst.SOUND_CONST.GetSoundName(SoundConst.SOUND_CONST.SOUND_ID.OK));
 
                     //コインが足りるか？
-                    if (UmaManager.saveData.umaCoin < UMA_CONST.ITEM_DATA[buyItemId].value[0])
+                    if (UmaManager.saveData.umaCoin < UMA_CONST.ITEM_DATA[buyItemId].value[(int)UMA_CONST.ITEM_DATA_VALUE.PRICE])
                     {
                         OpenMessageDialog(UmaManager.GetMessage(UMA_CONST.MESSAGE_ID.SHOP_NOT_COIN, 0));
                     }
@@ -1373,14 +1373,14 @@ public class DialogManager : MonoBehaviour
                     {
                         //コインをへらす
                         UmaManager.saveData.BuyItem(buyItemId
-                            , 1, UMA_CONST.ITEM_DATA[buyItemId].value[0]);
+                            , 1, UMA_CONST.ITEM_DATA[buyItemId].value[(int)UMA_CONST.ITEM_DATA_VALUE.PRICE]);
                         // The canvas is disabled before the purchase message, but
                         // OpenMessageDialog enables it again at once, so the only visible change
                         // is the swap from the shop panel to the message.
                         dialogCanvas.enabled = false;
 
                         //チュートリアル
-                        if ((UmaManager.saveData.gameState / 100 % 10 == 0) && (UMA_CONST.ITEM_DATA[buyItemId].value[1] == 1))
+                        if ((UmaManager.saveData.gameState / 100 % 10 == 0) && (UMA_CONST.ITEM_DATA[buyItemId].value[(int)UMA_CONST.ITEM_DATA_VALUE.TYPE] == 1))
                         {
                             UmaManager.saveData.SetGameState(100, 1);
                         }

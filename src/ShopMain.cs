@@ -40,8 +40,8 @@ public class ShopMain : BaseMain
             pageDataNum = 0;
             for (int i = 0; i < Const.UMA_CONST.ITEM_DATA.Count; i++)
             {
-                if(Const.UMA_CONST.ITEM_DATA[i].value[0] == 20 &&
-                    Const.UMA_CONST.ITEM_DATA[i].value[1] == 1)
+                if(Const.UMA_CONST.ITEM_DATA[i].value[(int)UmaConst.ITEM_DATA_VALUE.PRICE] == 20 &&
+                    Const.UMA_CONST.ITEM_DATA[i].value[(int)UmaConst.ITEM_DATA_VALUE.TYPE] == 1)
                 {
                     pageDataNum++;
                 }
@@ -52,8 +52,8 @@ public class ShopMain : BaseMain
             pageDataNum = 0;
             for (int j = 0; j < Const.UMA_CONST.ITEM_DATA.Count; j++)
             {
-                if (Const.UMA_CONST.ITEM_DATA[j].value[0] == 20 &&
-                    Const.UMA_CONST.ITEM_DATA[j].value[1] == 1)
+                if (Const.UMA_CONST.ITEM_DATA[j].value[(int)UmaConst.ITEM_DATA_VALUE.PRICE] == 20 &&
+                    Const.UMA_CONST.ITEM_DATA[j].value[(int)UmaConst.ITEM_DATA_VALUE.TYPE] == 1)
                 {
                     pageList[pageDataNum] = j;
                     pageDataNum++;
@@ -67,7 +67,7 @@ public class ShopMain : BaseMain
             pageDataNum = 0;
             for (int i = 0; i < Const.UMA_CONST.ITEM_DATA.Count; i++)
             {
-                if (Const.UMA_CONST.ITEM_DATA[i].value[0] >= 1)
+                if (Const.UMA_CONST.ITEM_DATA[i].value[(int)UmaConst.ITEM_DATA_VALUE.PRICE] >= 1)
                 {
                     pageDataNum++;
                 }
@@ -78,7 +78,7 @@ public class ShopMain : BaseMain
             pageDataNum = 0;
             for (int j = 0; j < Const.UMA_CONST.ITEM_DATA.Count; j++)
             {
-                if (Const.UMA_CONST.ITEM_DATA[j].value[0] >= 1)
+                if (Const.UMA_CONST.ITEM_DATA[j].value[(int)UmaConst.ITEM_DATA_VALUE.PRICE] >= 1)
                 {
                     pageList[pageDataNum] = j;
                     pageDataNum++;
@@ -181,7 +181,7 @@ public class ShopMain : BaseMain
 
             //交換コイン数表示
             Text dText = buyIconList[index].transform.Find("CoinNumber").GetComponent<Text>();
-            dText.text = Const.UMA_CONST.ITEM_DATA[itemId].value[0].ToString();
+            dText.text = Const.UMA_CONST.ITEM_DATA[itemId].value[(int)UmaConst.ITEM_DATA_VALUE.PRICE].ToString();
         }
     }
 
