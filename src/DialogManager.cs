@@ -1723,8 +1723,7 @@ public class DialogManager : MonoBehaviour
         Toggle seMute = optionList[SeMute].GetComponent<Toggle>();
         seMute.isOn = soundManager.SeMuteFlag;
         Scrollbar bgmVol = optionList[BgmVol].GetComponent<Scrollbar>();
-        float sbgmVol = soundManager.BgmVolume;
-        bgmVol.value = sbgmVol;
+        bgmVol.value = soundManager.BgmVolume;
         Scrollbar seVol = optionList[SeVol].GetComponent<Scrollbar>();
         seVol.value = soundManager.SeVolume;
 

@@ -13,10 +13,9 @@ public class FileManager
     public static IEnumerator LoadStreamingImage(string imgName, Image image)
     {
         string streamImgPath = TwitterManager.GetStreamingPath(imgName);
-        string imagePath = streamImgPath;
         // The streaming path is kept only as the download source; the temporary path is both cache
         // location and load target.
-        imagePath = TwitterManager.GetTemporaryPath(imgName); // get path in the IOS
+        string imagePath = TwitterManager.GetTemporaryPath(imgName); // get path in the IOS
 
         // check if there's already a file cached
         if (!File.Exists(imagePath))
