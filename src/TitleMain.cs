@@ -158,20 +158,20 @@ public class TitleMain : MonoBehaviour
         float moveTime = (float)((GameManager.GetRandom(48) + 3) / 10.0);
         float timeSinceLevelLoad = Time.timeSinceLevelLoad;
         float rate = (float)((GameManager.GetRandom(28) + 3) / 10.0);
-        // Used as the y coordinate. Results 0 to 1200 map to -600 to 600.
-        float startTopPosX = GameManager.GetRandom(1201) - 600;
-        float endTopPosX = (GameManager.GetRandom(1201) - 600);
+        // Results 0 to 1200 map to -600 to 600.
+        float startPosY = GameManager.GetRandom(1201) - 600;
+        float endPosY = (GameManager.GetRandom(1201) - 600);
         // In 10% of cases the path stays level.
         if(GameManager.isRate(10f)){
-          endTopPosX = startTopPosX;
+          endPosY = startPosY;
         }
         
         if(GameManager.isRate(50f)) {
-            start = new Vector3(-500f, startTopPosX, 0f);
-            end = new Vector3(500f, endTopPosX, 0f);
+            start = new Vector3(-500f, startPosY, 0f);
+            end = new Vector3(500f, endPosY, 0f);
         }else{
-            start = new Vector3(500f, startTopPosX, 0f);
-            end = new Vector3(-500f, endTopPosX, 0f);
+            start = new Vector3(500f, startPosY, 0f);
+            end = new Vector3(-500f, endPosY, 0f);
         }
         
 
