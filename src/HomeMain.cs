@@ -264,9 +264,9 @@ public class HomeMain : BaseMain
 	//■■■ミニゲームスタート
     public void StartMining() {
 		Debug.Log("StartMining");
-        int getLampId = UmaManager.Mining();
-		if(getLampId > -1) {
-			if(getLampId == 1) {
+        int miningResult = UmaManager.Mining();
+		if(miningResult > -1) {
+			if(miningResult == 1) {
 				OpenMessageDialog(Const.UMA_CONST.ITEM_DATA[UmaConst.MINING_ITEM_ID].name + "を入手したよ");
 			}
 			
