@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs of "Build and start".</summary>
+/// <summary>Title, Home, the tutorial, options, help, the Load scene, the shop and image loading.</summary>
 public class StartTests : GameTest
 {
     [Fact]
